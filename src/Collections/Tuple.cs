@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+
+namespace torneTec.HostCoreServer.Collections {
+
+  /// <summary>
+  /// Represents a 3-tuple (triple), a tuple with 3 components.
+  /// </summary>
+  /// <typeparam name="T1">The type of the first component.</typeparam>
+  /// <typeparam name="T2">The type of the second component.</typeparam>
+  /// <typeparam name="T3">The type of the third component.</typeparam>
+  [Serializable]
+  [DebuggerDisplay("({Value1}, {Value2}, {Value3})")]
+  public class Tuple<T1, T2, T3> : Tuple<T1, T2> {
+    #region Fields
+
+    readonly T3 value3;
+
+    #endregion Fields
+
+    #region Constructors
+
+    public Tuple(T1 value1, T2 value2, T3 value3)
+      : base(value1, value2) {
+      this.value3 = value3;
+    }
+
+    #endregion Constructors
+
+    #region Properties
+
+    /// <summary>
+    /// Gets the value of the triple's third component.
+    /// </summary>
+    public T3 Value3 {
+      get {
+        return this.value3;
+      }
+    }
+
+    #endregion Properties
+
+    #region Methods
+
+    /// <summary>
+    /// Determines whether the specified <see cref="object"/> is equal to this
+    /// instance.
+    /// </summary>
+    /// <param name="obj">The <see cref="object"/> to compare with this
+    /// instance.</param>
+    /// <returns><c>true</c> if the specified <see cref="object"/> is equal to
+    /// this instance; otherwise, <c>false</c>.</returns>
+    public override bool Equals(object obj) {
+      // An exact-type pattern test. A 4- or 5-tuple is itself a Tuple<T1,T2,T3> and can match
+      // here, so equality is not symmetric across tuple sizes.
+      if (obj is Tuple<T1, T2, T3> other) {
+        // Calls Equals on Value3 itself, so a null third component throws NullReferenceException.
+        return base.Equals(other) &&
+          this.Value3.Equals(other.Value3);
+      }
+
+      return false;
+    }
+
+    /// <summary>
+    /// Returns a hash code for this instance.
+    /// </summary>
+    /// <returns>
+    /// A hash code for this instance, suitable for use in hashing algorithms and
+    /// data structures like a hash table.
+    /// </returns>
+    public override int GetHashCode() {
+      // Combines with XOR. Equal components in swapped positions can collide, and a null Value3
+      // throws.
+      return base.GetHashCode() ^ this.Value3.GetHashCode();
+    }
+
+    #endregion Methods
+  }
+}
