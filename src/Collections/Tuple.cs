@@ -4,6 +4,89 @@ using System.Diagnostics;
 namespace torneTec.HostCoreServer.Collections {
 
   /// <summary>
+  /// Represents a 2-tuple (pair), a tuple with 2 components.
+  /// </summary>
+  /// <typeparam name="T1">The type of the first component.</typeparam>
+  /// <typeparam name="T2">The type of the second component.</typeparam>
+  [Serializable]
+  [DebuggerDisplay("({Value1}, {Value2})")]
+  public class Tuple<T1, T2> {
+    #region Fields
+
+    readonly T1 value1;
+
+    readonly T2 value2;
+
+    #endregion Fields
+
+    #region Constructors
+
+    public Tuple(T1 value1, T2 value2) {
+      this.value1 = value1;
+      this.value2 = value2;
+    }
+
+    #endregion Constructors
+
+    #region Properties
+
+    /// <summary>
+    /// Gets the value of the pair's first component.
+    /// </summary>
+    public T1 Value1 {
+      get {
+        return this.value1;
+      }
+    }
+
+    /// <summary>
+    /// Gets the value of the pair's second component.
+    /// </summary>
+    public T2 Value2 {
+      get {
+        return this.value2;
+      }
+    }
+
+    #endregion Properties
+
+    #region Methods
+
+    /// <summary>
+    /// Determines whether the specified <see cref="object"/> is equal to this
+    /// instance.
+    /// </summary>
+    /// <param name="obj">The <see cref="object"/> to compare with this
+    /// instance.</param>
+    /// <returns><c>true</c> if the specified <see cref="object"/> is equal to
+    /// this instance; otherwise, <c>false</c>.</returns>
+    public override bool Equals(object obj) {
+      if (obj is Tuple<T1, T2> other) {
+        // Calls Equals on the components themselves, so a null component throws
+        // NullReferenceException.
+        return this.Value1.Equals(other.Value1) &&
+          this.Value2.Equals(other.Value2);
+      }
+
+      return false;
+    }
+
+    /// <summary>
+    /// Returns a hash code for this instance.
+    /// </summary>
+    /// <returns>
+    /// A hash code for this instance, suitable for use in hashing algorithms and
+    /// data structures like a hash table.
+    /// </returns>
+    public override int GetHashCode() {
+      // Combines with XOR. A null component throws.
+      return this.Value1.GetHashCode() ^ this.Value2.GetHashCode();
+    }
+
+    #endregion Methods
+  }
+
+  /// <summary>
   /// Represents a 3-tuple (triple), a tuple with 3 components.
   /// </summary>
   /// <typeparam name="T1">The type of the first component.</typeparam>

@@ -69,6 +69,9 @@ namespace torneTec.HostCoreServer.DataModelActions {
   ///   <item>
   ///     <description><see cref="OnRangeChanged"/></description>
   ///   </item>
+  ///   <item>
+  ///     <description><see cref="OnLevel2CheckPassed"/></description>
+  ///   </item>
   /// </list>
   /// </remarks>
   [System.Serializable]
@@ -128,6 +131,11 @@ namespace torneTec.HostCoreServer.DataModelActions {
     /// <summary>
     /// Is called when the <see cref="DataModel.IUnify{Element}.GetRange(Element)">IRange</see> is changed.
     /// </summary>
-    OnRangeChanged
+    OnRangeChanged,
+    /// <summary>
+    /// Is called when the checks of an <see cref="IWorkingValue"/> beyond its range have passed.
+    /// </summary>
+    /// <remarks>Working elements only</remarks>
+    OnLevel2CheckPassed
   }
 }
