@@ -37,8 +37,6 @@ namespace torneTec.HostCoreServer
 
         public abstract IWorkingElement CreateWorking();
 
-        public abstract IElementDiff<IConsistentElement> GetElementDiffTo(IConsistentElement element);
-
         #endregion
 
         #region IConsistentElement Members
@@ -114,6 +112,11 @@ namespace torneTec.HostCoreServer
                 }
             }
             return result;
+        }
+
+        public IElementDiff<IConsistentElement> GetElementDiffTo(IConsistentElement element)
+        {
+            return ElementDiff<IConsistentElement, ConsistentUnifier>.Create(this, element);
         }
 
         public string GetPath(IConsistentElement root)
