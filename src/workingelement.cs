@@ -223,9 +223,8 @@ namespace torneTec.HostCoreServer
                         }
                     }
 
-                    // Error may be combined with other flags, so this test matches only the exact
-                    // Error value.
-                    if (initialCheck != CheckResultCode.Error)
+                    // Error may be combined with other flags, so it is tested with a bitwise AND.
+                    if ((initialCheck & CheckResultCode.Error) == 0)
                     {
                         CheckResultCode checkResult = check.Check(this);
                         if (checkResult != CheckResultCode.NoErrors)
