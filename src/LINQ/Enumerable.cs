@@ -18,17 +18,16 @@ namespace torneTec.HostCoreServer.LINQ {
         var fstMoveNext = fst.MoveNext();
         var sndMoveNext = snd.MoveNext();
 
-        // Only a sequence that is empty while the other is not is detected here. If the lengths
-        // differ later, the loop stops at the shorter one without throwing.
-        if (fstMoveNext != sndMoveNext) throw new System.InvalidOperationException("first and second collection must have the same length.");
-
-        // Both flags are advanced together, so pairs stay aligned. A longer tail of either
-        // sequence is silently dropped.
+        // Both flags are advanced together, so pairs stay aligned.
         while (fstMoveNext && sndMoveNext) {
           yield return mergeFunc(fst.Current, snd.Current);
           fstMoveNext = fst.MoveNext();
           sndMoveNext = snd.MoveNext();
         }
+
+        // Once one sequence has ended, the other must have ended too, so a longer tail of either
+        // throws.
+        if (fstMoveNext != sndMoveNext) throw new System.InvalidOperationException("first and second collection must have the same length.");
 
       }
 
