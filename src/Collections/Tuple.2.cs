@@ -51,8 +51,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// <returns><c>true</c> if the specified <see cref="System.Object"/> is equal to
     /// this instance; otherwise, <c>false</c>.</returns>
     public override bool Equals(object obj) {
-      // A 5-tuple also matches this pattern, so comparing a 4-tuple with a 5-tuple ignores Value5
-      // from this side only.
+      // A 5-tuple also matches this pattern, but the base's test of the runtime types keeps it
+      // unequal.
       if (obj is Tuple<T1, T2, T3, T4> other) {
         // The base comparison covers components one to three. A null Value4 throws
         // NullReferenceException.

@@ -43,7 +43,7 @@ namespace torneTec.HostCoreServer.Collections {
     #endregion Properties
 
     /// <summary>
-    /// Equal only to tuples of this exact arity or wider ones. A null Value5 throws.
+    /// Equal only to tuples of this exact type. A null Value5 throws.
     /// </summary>
     public override bool Equals(object obj) {
       if (obj is Tuple<T1, T2, T3, T4, T5> other) {

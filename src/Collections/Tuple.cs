@@ -61,7 +61,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// <returns><c>true</c> if the specified <see cref="object"/> is equal to
     /// this instance; otherwise, <c>false</c>.</returns>
     public override bool Equals(object obj) {
-      if (obj is Tuple<T1, T2> other) {
+      // Only a tuple of the same runtime type is equal, so wider tuples never match.
+      if (obj is Tuple<T1, T2> other && other.GetType() == this.GetType()) {
         // Calls Equals on the components themselves, so a null component throws
         // NullReferenceException.
         return this.Value1.Equals(other.Value1) &&
@@ -134,8 +135,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// <returns><c>true</c> if the specified <see cref="object"/> is equal to
     /// this instance; otherwise, <c>false</c>.</returns>
     public override bool Equals(object obj) {
-      // An exact-type pattern test. A 4- or 5-tuple is itself a Tuple<T1,T2,T3> and can match
-      // here, so equality is not symmetric across tuple sizes.
+      // A 4- or 5-tuple is itself a Tuple<T1,T2,T3> and matches here, but the base's test of the
+      // runtime types keeps it unequal.
       if (obj is Tuple<T1, T2, T3> other) {
         // Calls Equals on Value3 itself, so a null third component throws NullReferenceException.
         return base.Equals(other) &&
