@@ -49,5 +49,15 @@ namespace torneTec.HostCoreServer.Tests
       Assert.Equal(new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5), new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5));
       Assert.NotEqual(new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5), new Tuple<int, int, int, int, int>(1, 2, 3, 4, 6));
     }
+
+    [Fact]
+    public void TuplesOfDifferentSizesAreNeverEqual()
+    {
+      var triple = new Tuple<int, int, int>(1, 2, 3);
+      var quadruple = new Tuple<int, int, int, int>(1, 2, 3, 4);
+      Assert.False(triple.Equals(quadruple));
+      Assert.False(quadruple.Equals(triple));
+      Assert.False(quadruple.Equals(new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5)));
+    }
   }
 }

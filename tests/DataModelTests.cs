@@ -212,6 +212,23 @@ namespace torneTec.HostCoreServer.Tests
     }
 
     [Fact]
+    public void ReferencedConflictAndErrorStopsTheOwnCheck()
+    {
+      limit.Range = new MinMaxRange<double>(0.0, 50.0, true, true);
+      limit.AddCheck(new CallerCheck(limit, (element, references) => CheckResultCode.Conflict));
+      bool ownCheckRan = false;
+      speed.AddCheck(new CallerCheck(speed, (element, references) => { ownCheckRan = true; return CheckResultCode.NoErrors; }, limit));
+      IWorkingNode working = CreateWorking();
+      IWorkingValue workingSpeed = working.GetValue(@"Machine\Speed");
+      working.GetValue("Limit").Value = 60.0;
+      workingSpeed.Value = 20.0;
+      Assert.Equal(CheckResultCode.Conflict | CheckResultCode.Error, working.GetValue("Limit").Check());
+      Assert.Equal(CheckResultCode.Error, workingSpeed.Check());
+      Assert.False(ownCheckRan);
+      Assert.False(workingSpeed.Commit());
+    }
+
+    [Fact]
     public void DirtyOnlyKeepsTheLastResultUntilForcedOrAlways()
     {
       IWorkingValue workingLabel = CreateWorking().GetValue(@"Machine\Label");

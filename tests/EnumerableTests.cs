@@ -17,6 +17,13 @@ namespace torneTec.HostCoreServer.Tests
     }
 
     [Fact]
+    public void MergeThrowsWhenOneSequenceEndsBeforeTheOther()
+    {
+      Assert.Throws<InvalidOperationException>(() => new List<int>(LinqEnumerable.Merge(new[] { 1, 2, 3 }, new[] { 1 }, (a, b) => a)));
+      Assert.Throws<InvalidOperationException>(() => new List<int>(LinqEnumerable.Merge(new[] { 1 }, new[] { 1, 2 }, (a, b) => a)));
+    }
+
+    [Fact]
     public void ToStringPutsTheDelimiterBetweenItems()
     {
       Assert.Equal("1, 2, 3", LinqEnumerable.ToString(LinqEnumerable.ToEnumerable(1, 2, 3), ", "));
