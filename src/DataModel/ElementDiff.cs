@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace torneTec.HostCoreServer.DataModel
@@ -73,9 +74,11 @@ namespace torneTec.HostCoreServer.DataModel
             else
             {
                 ElementDiff<Element, Unifier> nodeDiff = new ElementDiff<Element, Unifier>(oldElement, newElement, DifferenceKind.Modified);
-                foreach (string name in oldNode.Names)
+                ICollection<string> oldNames = oldNode.Names;
+                ICollection<string> newNames = newNode.Names;
+                foreach (string name in oldNames)
                 {
-                    if (newNode.Names.Contains(name))
+                    if (newNames.Contains(name))
                     {
                         nodeDiff.AddDifference(oldNode[name], newNode[name]);
                     }
@@ -84,9 +87,9 @@ namespace torneTec.HostCoreServer.DataModel
                         nodeDiff.Add(new ElementDiff<Element, Unifier>(oldNode[name], null, DifferenceKind.Missing));
                     }
                 }
-                foreach (string name in newNode.Names)
+                foreach (string name in newNames)
                 {
-                    if (!oldNode.Names.Contains(name))
+                    if (!oldNames.Contains(name))
                     {
                         nodeDiff.Add(new ElementDiff<Element, Unifier>(null, newNode[name], DifferenceKind.New));
                     }
