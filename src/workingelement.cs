@@ -67,7 +67,7 @@ namespace torneTec.HostCoreServer
 
         #region IWorkingElement Members
 
-        public CheckMode CheckMode
+        public virtual CheckMode CheckMode
         {
             get { return checkMode; }
             set { checkMode = value; }

@@ -109,6 +109,19 @@ namespace torneTec.HostCoreServer
             Commit();
         }
 
+        public override CheckMode CheckMode
+        {
+            get { return base.CheckMode; }
+            set
+            {
+                base.CheckMode = value;
+                foreach (IWorkingElement child in children)
+                {
+                    child.CheckMode = value;
+                }
+            }
+        }
+
         public override void MetaCommit()
         {
             base.MetaCommit();

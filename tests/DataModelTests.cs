@@ -245,6 +245,12 @@ namespace torneTec.HostCoreServer.Tests
       workingLabel.Range = new StringLengthRange(7);
       workingLabel.CheckMode = CheckMode.DirtyOnly;
       Assert.Equal(CheckResultCode.NoErrors, workingLabel.Check());
+      range.MaxLength = 3;
+      IWorkingNode working = CreateWorking();
+      working.CheckMode = CheckMode.Always;
+      Assert.Equal(CheckMode.Always, working.GetValue(@"Machine\Label").CheckMode);
+      Assert.Equal(CheckResultCode.Error, working.Check());
+      Assert.Single(working.LastCheckResult);
     }
 
     [Fact]
