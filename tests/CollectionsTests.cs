@@ -48,6 +48,10 @@ namespace torneTec.HostCoreServer.Tests
       Assert.NotEqual(new Tuple<int, string, double>(1, "b", 2.5), triple);
       Assert.Equal(new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5), new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5));
       Assert.NotEqual(new Tuple<int, int, int, int, int>(1, 2, 3, 4, 5), new Tuple<int, int, int, int, int>(1, 2, 3, 4, 6));
+      var withNulls = new Tuple<int, string, string, string, string>(1, null, null, null, null);
+      Assert.Equal(new Tuple<int, string, string, string, string>(1, null, null, null, null), withNulls);
+      Assert.Equal(new Tuple<int, string, string, string, string>(1, null, null, null, null).GetHashCode(), withNulls.GetHashCode());
+      Assert.NotEqual(new Tuple<int, string, string, string, string>(1, null, null, null, "e"), withNulls);
     }
 
     [Fact]

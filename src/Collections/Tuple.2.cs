@@ -54,10 +54,10 @@ namespace torneTec.HostCoreServer.Collections {
       // A 5-tuple also matches this pattern, but the base's test of the runtime types keeps it
       // unequal.
       if (obj is Tuple<T1, T2, T3, T4> other) {
-        // The base comparison covers components one to three. A null Value4 throws
-        // NullReferenceException.
+        // The base comparison covers components one to three. A null Value4 equals only a
+        // null one.
         return base.Equals(other) &&
-          this.Value4.Equals(other.Value4);
+          Equals(this.Value4, other.Value4);
       }
 
       return false;
@@ -71,8 +71,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// data structures like a hash table.
     /// </returns>
     public override int GetHashCode() {
-      // Combines with XOR onto the base hash. A null Value4 throws NullReferenceException.
-      return base.GetHashCode() ^ this.Value4.GetHashCode();
+      // Combines with XOR onto the base hash. A null Value4 counts as 0.
+      return base.GetHashCode() ^ (this.Value4?.GetHashCode() ?? 0);
     }
 
     #endregion Methods

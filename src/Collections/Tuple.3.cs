@@ -43,20 +43,20 @@ namespace torneTec.HostCoreServer.Collections {
     #endregion Properties
 
     /// <summary>
-    /// Equal only to tuples of this exact type. A null Value5 throws.
+    /// Equal only to tuples of this exact type. A null Value5 equals only a null one.
     /// </summary>
     public override bool Equals(object obj) {
       if (obj is Tuple<T1, T2, T3, T4, T5> other) {
         return base.Equals(other) &&
-          this.Value5.Equals(other.Value5);
+          Equals(this.Value5, other.Value5);
       }
 
       return false;
     }
 
     public override int GetHashCode() {
-      // Combines with XOR onto the base hash. A null Value5 throws.
-      return base.GetHashCode() ^ this.Value5.GetHashCode();
+      // Combines with XOR onto the base hash. A null Value5 counts as 0.
+      return base.GetHashCode() ^ (this.Value5?.GetHashCode() ?? 0);
     }
   }
 }

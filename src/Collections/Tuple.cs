@@ -63,10 +63,9 @@ namespace torneTec.HostCoreServer.Collections {
     public override bool Equals(object obj) {
       // Only a tuple of the same runtime type is equal, so wider tuples never match.
       if (obj is Tuple<T1, T2> other && other.GetType() == this.GetType()) {
-        // Calls Equals on the components themselves, so a null component throws
-        // NullReferenceException.
-        return this.Value1.Equals(other.Value1) &&
-          this.Value2.Equals(other.Value2);
+        // object.Equals, so a null component equals only a null component.
+        return Equals(this.Value1, other.Value1) &&
+          Equals(this.Value2, other.Value2);
       }
 
       return false;
@@ -80,8 +79,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// data structures like a hash table.
     /// </returns>
     public override int GetHashCode() {
-      // Combines with XOR. A null component throws.
-      return this.Value1.GetHashCode() ^ this.Value2.GetHashCode();
+      // Combines with XOR. A null component counts as 0.
+      return (this.Value1?.GetHashCode() ?? 0) ^ (this.Value2?.GetHashCode() ?? 0);
     }
 
     #endregion Methods
@@ -138,9 +137,9 @@ namespace torneTec.HostCoreServer.Collections {
       // A 4- or 5-tuple is itself a Tuple<T1,T2,T3> and matches here, but the base's test of the
       // runtime types keeps it unequal.
       if (obj is Tuple<T1, T2, T3> other) {
-        // Calls Equals on Value3 itself, so a null third component throws NullReferenceException.
+        // object.Equals, so a null third component equals only a null one.
         return base.Equals(other) &&
-          this.Value3.Equals(other.Value3);
+          Equals(this.Value3, other.Value3);
       }
 
       return false;
@@ -155,8 +154,8 @@ namespace torneTec.HostCoreServer.Collections {
     /// </returns>
     public override int GetHashCode() {
       // Combines with XOR. Equal components in swapped positions can collide, and a null Value3
-      // throws.
-      return base.GetHashCode() ^ this.Value3.GetHashCode();
+      // counts as 0.
+      return base.GetHashCode() ^ (this.Value3?.GetHashCode() ?? 0);
     }
 
     #endregion Methods
