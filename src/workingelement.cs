@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using torneTec.Common.MessageHandler;
 using torneTec.HostCoreServer.DataModel;
 using torneTec.HostCoreServer.DataModel.Messages;
@@ -182,10 +183,10 @@ namespace torneTec.HostCoreServer
         }
 
         /// <summary>
-        /// Elements currently being checked. It breaks reference cycles during Check. It is static
-        /// and unsynchronised, so checks on different threads share it.
+        /// Elements currently being checked. It breaks reference cycles during Check. Each thread
+        /// has its own, so checks on different threads keep apart.
         /// </summary>
-        private static Set<IWorkingElement> tempStack = new Set<IWorkingElement>();
+        private static ThreadLocal<Set<IWorkingElement>> tempStack = new ThreadLocal<Set<IWorkingElement>>(() => new Set<IWorkingElement>());
 
         /// <summary>
         ///     Checks a working element.
@@ -198,7 +199,7 @@ namespace torneTec.HostCoreServer
             CheckResultCode result = CheckResultCode.NoErrors;
             // Set.Add throws if this element is already in the set, which happens on re-entry
             // through a reference path.
-            tempStack.Add(this);
+            tempStack.Value.Add(this);
             try
             {
                 foreach (ICheck check in Consistent.Checks)
@@ -208,7 +209,7 @@ namespace torneTec.HostCoreServer
                     {
                         // execute references' checks
                         if (!ReferenceEquals(xelement, this)
-                            && !tempStack.Contains(xelement))
+                            && !tempStack.Value.Contains(xelement))
                         {
                             WorkingElement refelem = xelement as WorkingElement;
                             if (refelem != null
@@ -243,7 +244,7 @@ namespace torneTec.HostCoreServer
             }
             finally
             {
-                tempStack.Remove(this);
+                tempStack.Value.Remove(this);
             }
             return result;
         }

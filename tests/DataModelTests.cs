@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using torneTec.Common.MessageHandler;
 using torneTec.HostCoreServer.DataModel;
 using torneTec.HostCoreServer.DataModel.Messages;
@@ -183,6 +184,16 @@ namespace torneTec.HostCoreServer.Tests
       Assert.Empty(working.LastCheckResult);
       Assert.Null(count.Range.LastCheckMessage);
       Assert.Null(slot.Range.LastCheckMessage);
+
+      // Two working trees checked on two threads at once.
+      IWorkingNode[] trees = { CreateWorking(), CreateWorking() };
+      Task.WaitAll(trees.Select(tree => Task.Run(() =>
+      {
+        for (int i = 0; i < 1000000; i++)
+        {
+          Assert.Equal(CheckResultCode.NoErrors, tree.ForcedCheck());
+        }
+      })).ToArray());
     }
 
     [Fact]
