@@ -156,7 +156,7 @@ namespace torneTec.HostCoreServer.Tests
     }
 
     [Fact]
-    public void RangesFailWithTheirMessagesAndPassWithout()
+    public async Task RangesFailWithTheirMessagesAndPassWithout()
     {
       var count = new ConsistentValue("Count", 5);
       count.Unit = "pcs";
@@ -187,7 +187,7 @@ namespace torneTec.HostCoreServer.Tests
 
       // Two working trees checked on two threads at once.
       IWorkingNode[] trees = { CreateWorking(), CreateWorking() };
-      Task.WaitAll(trees.Select(tree => Task.Run(() =>
+      await Task.WhenAll(trees.Select(tree => Task.Run(() =>
       {
         for (int i = 0; i < 1000000; i++)
         {
