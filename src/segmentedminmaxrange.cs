@@ -25,7 +25,7 @@ namespace torneTec.HostCoreServer
         {
             foreach (MinMaxRange<T> range in ranges)
             {
-                bool result = ((IRange)range).Check(value);
+                bool result = range.Check(value);
                 if (result)
                 {
                     lastCheckMessage = null;

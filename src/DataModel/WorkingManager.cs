@@ -109,7 +109,7 @@ namespace torneTec.HostCoreServer.DataModel
                 {
                     if (Array.BinarySearch(newNames, name) < 0)
                     {
-                        ((INamedElementCollection<IWorkingElement>)oldNode).Remove(name);
+                        oldNode.Remove(name);
                     }
                     else
                     {
