@@ -192,7 +192,7 @@ namespace torneTec.HostCoreServer
         ///     Checks a working element.
         /// </summary>
         /// <returns>
-        ///     Check resulk code. The most important cause of an error is returned.
+        ///     Check result code. The most important cause of an error is returned.
         /// </returns>
         public virtual CheckResultCode Check()
         {
@@ -205,13 +205,13 @@ namespace torneTec.HostCoreServer
                 foreach (ICheck check in Consistent.Checks)
                 {
                     CheckResultCode initialCheck = CheckResultCode.NoErrors;
-                    foreach (IWorkingElement xelement in check.GetWorkingReferences(this))
+                    foreach (IWorkingElement reference in check.GetWorkingReferences(this))
                     {
                         // execute references' checks
-                        if (!ReferenceEquals(xelement, this)
-                            && !tempStack.Value.Contains(xelement))
+                        if (!ReferenceEquals(reference, this)
+                            && !tempStack.Value.Contains(reference))
                         {
-                            WorkingElement refelem = xelement as WorkingElement;
+                            WorkingElement refelem = reference as WorkingElement;
                             if (refelem != null
                                 && refelem.LastCheck.HasValue)
                             {
@@ -219,7 +219,7 @@ namespace torneTec.HostCoreServer
                             }
                             else
                             {
-                                initialCheck |= xelement.Check();
+                                initialCheck |= reference.Check();
                             }
                         }
                     }
