@@ -156,7 +156,7 @@ namespace torneTec.HostCoreServer.DataModel.Messages
 
 	public class ValueOutOfRanges: BaseMessage
 	{
-		public ValueOutOfRanges(object param1, object param2, object param3, object param4): base(Severity.ERROR)
+		public ValueOutOfRanges(object propertyname, object value, object unit, object ranges): base(Severity.ERROR)
 		{
 			ModuleName = "DataModel";
 			MainModuleNumber = 211;
@@ -165,10 +165,10 @@ namespace torneTec.HostCoreServer.DataModel.Messages
 			// OK_WITH_INFO is used only by this message in this file.
 			DialogFormat = DialogFormat.OK_WITH_INFO;
 			// parameter list
-			AddParameter(param1);
-			AddParameter(param2);
-			AddParameter(param3);
-			AddParameter(param4);
+			AddParameter(propertyname);
+			AddParameter(value);
+			AddParameter(unit);
+			AddParameter(ranges);
 		}
 	}
 }
