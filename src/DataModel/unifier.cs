@@ -103,10 +103,7 @@ namespace torneTec.HostCoreServer.DataModel
         {
             if (element is IConsistentNode)
             {
-                IConsistentElement result;
-                var retVal = ((IConsistentNode)element).TryGetElement(path, out result);
-                value = result;
-                return retVal;
+                return ((IConsistentNode)element).TryGetElement(path, out value);
             }
             value = null;
             return false;
@@ -223,10 +220,7 @@ namespace torneTec.HostCoreServer.DataModel
         {
             if (element is IWorkingNode)
             {
-                IWorkingElement result;
-                var retVal = ((IWorkingNode)element).TryGetElement(path, out result);
-                value = result;
-                return retVal;
+                return ((IWorkingNode)element).TryGetElement(path, out value);
             }
             value = null;
             return false;
@@ -260,7 +254,7 @@ namespace torneTec.HostCoreServer.DataModel
             where Unifier : struct, IUnify<Element>
         {
             // Aggregate with no seed, so a single name comes back unchanged.
-            return Enumerable.Aggregate(GetPathNames<Element, Unifier>(element, root), (a, b) => a + "\\" + b);
+            return Enumerable.Aggregate(GetPathNames<Element, Unifier>(element, root), (a, b) => a + DataModelConfiguration.PathDelimiter + b);
         }
 
         internal static string GetRelativePath<Element, Unifier>(Element element, Element relativeTo)
@@ -279,18 +273,18 @@ namespace torneTec.HostCoreServer.DataModel
                 throw new System.ArgumentOutOfRangeException("element");
             }
 
-            IList<string> list1 = Enumerable.ToList(GetPathNames<Element, Unifier>(element, null));
-            IList<string> list2 = Enumerable.ToList(GetPathNames<Element, Unifier>(relativeTo, null));
-            int max = Math.Min(list1.Count, list2.Count);
+            IList<string> elementNames = Enumerable.ToList(GetPathNames<Element, Unifier>(element, null));
+            IList<string> relativeToNames = Enumerable.ToList(GetPathNames<Element, Unifier>(relativeTo, null));
+            int max = Math.Min(elementNames.Count, relativeToNames.Count);
             int i = 0;
             // i is the length of the shared prefix of both root-to-element name lists.
-            for (; i < max && list1[i] == list2[i]; i++) ;
+            for (; i < max && elementNames[i] == relativeToNames[i]; i++) ;
             StringBuilder res = new StringBuilder();
             // One "..\" is added per level of relativeTo below the common ancestor. For element
             // A\B\C relative to A\D this gives "..\B\C"; relative to A it gives ".\B\C".
-            if (list2.Count > i)
+            if (relativeToNames.Count > i)
             {
-                for (int j = 0; j < (list2.Count - i); j++)
+                for (int j = 0; j < (relativeToNames.Count - i); j++)
                 {
                     res.Append(@"..\");
                 }
@@ -299,10 +293,10 @@ namespace torneTec.HostCoreServer.DataModel
             {
                 res.Append(@".\");
             }
-            IEnumerable<string> range = Enumerable.Skip(list1, i);
+            IEnumerable<string> range = Enumerable.Skip(elementNames, i);
             // When element is an ancestor of, or equal to, relativeTo, nothing remains after Skip
             // and Aggregate throws InvalidOperationException.
-            res.Append(Enumerable.Aggregate(range, (a, b) => a + "\\" + b));
+            res.Append(Enumerable.Aggregate(range, (a, b) => a + DataModelConfiguration.PathDelimiter + b));
 
             return res.ToString();
         }
@@ -326,7 +320,6 @@ namespace torneTec.HostCoreServer.DataModel
         {
             Unifier helper = new Unifier();
             Element current = element;
-            Element end = root;
 
             do
             {
@@ -337,7 +330,7 @@ namespace torneTec.HostCoreServer.DataModel
                 yield return current;
                 current = helper.GetParent(current);
             }
-            while (!ReferenceEquals(current, end));
+            while (!ReferenceEquals(current, root));
         }
     }
 }
